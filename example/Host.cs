@@ -183,8 +183,12 @@ public static class Host
             Input.keys.Remove(Enum.Parse<KeyCode>(w[1]));
         else if (verb == "tilt")
             Input.acceleration = new Vector3(float.Parse(w[1]), 0, 0);
-        else if (verb == "touch" && (Input.mouseHeld = w.Length > 1))
-            Input.mousePosition = new Vector3(float.Parse(w[1]), 0, 0);
+        else if (verb == "touch")
+        {
+            Input.mouseHeld = w.Length > 1;
+            if (Input.mouseHeld)
+                Input.mousePosition = new Vector3(float.Parse(w[1]), 0, 0);
+        }
         else if (verb == "click")
         {
             var go = Find(w[1]) ?? throw new ArgumentException("no " + w[1]);
@@ -200,7 +204,7 @@ public static class Host
         }
         else if (verb == "show")
             Show();
-        else if (verb != "touch")
+        else
         {
             Console.WriteLine("unknown command: " + line);
             return;
