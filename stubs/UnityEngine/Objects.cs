@@ -70,8 +70,8 @@ namespace UnityEngine
         {
             foreach (var c in components.ToArray())
             {
-                var m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (c is MonoBehaviour && m != null)
+                var m = c is MonoBehaviour ? c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+                if (m != null)
                     m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
             }
         }
