@@ -122,7 +122,6 @@ public static class Host
 
         var tm = Add<timer>("Timer");
         tm.scenes = "Play";
-        tm.maxTime = tm.time;
 
         var acc = Add<options>("Accelerometer");
         var touch = Add<options>("Touchpad");

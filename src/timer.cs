@@ -10,10 +10,10 @@ public class timer : MonoBehaviour
 
     void Update()
     {
-        tim = Mathf.Clamp(tim, -1f, 100f);
-        // The bar width is half the screen width scaled by time / maxTime. On a 1080-pixel-wide
-        // screen with time 50 and maxTime 100, the width is 270.
+        // The bar width is half the screen width scaled by time / maxTime, and at most half the
+        // screen. On a 1080-pixel-wide screen with time 50 and maxTime 100, the width is 270.
         tim = (((Screen.width / 2)) * time) / maxTime;
+        tim = Mathf.Clamp(tim, -1f, Screen.width / 2);
 
         if (time > 0)
         {

@@ -199,7 +199,7 @@ public class GameTests
         Host.Load("Arcade");
         Run("frames 1");
         Assert.StartsWith("(x:270, y:96, width:540, height:60)", GUI.boxes[0]);
-        Get<timer>("Timer").time = 300;
+        Get<timer>("Timer").time = 50;
         Run("frames 1");
         Assert.StartsWith("(x:270, y:96, width:270, height:60)", GUI.boxes[0]);
         Get<timer>("Timer").time = 0.01f;
