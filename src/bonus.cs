@@ -177,8 +177,8 @@ public class bonus : MonoBehaviour
                     BestScore_AR = score;
             if (BestScore_Arc)
                 sco.GetComponent<GUIText>().text = "" + score + "\nbest:" + BestScore_AR;
-            var PP = (ParticleSystem)Instantiate(neon, transform.position, transform.rotation);
-            var PP_1 = (ParticleSystem)Instantiate(sparks, transform.position, transform.rotation);
+            Instantiate(neon, transform.position, transform.rotation);
+            Instantiate(sparks, transform.position, transform.rotation);
             AudioSource.PlayClipAtPoint(bon_1, transform.position);
             // Destroy takes effect at the end of the frame, so the later tag checks in this call
             // still read c.gameObject.
@@ -196,8 +196,8 @@ public class bonus : MonoBehaviour
                     BestScore_AR = score;
             if (BestScore_Arc)
                 sco.GetComponent<GUIText>().text = "" + score + "\nbest:" + BestScore_AR;
-            var PP_2 = (ParticleSystem)Instantiate(neonRed, transform.position, transform.rotation);
-            var PP_3 = (ParticleSystem)Instantiate(RedSparks, transform.position, transform.rotation);
+            Instantiate(neonRed, transform.position, transform.rotation);
+            Instantiate(RedSparks, transform.position, transform.rotation);
             AudioSource.PlayClipAtPoint(bon_1, transform.position);
             Destroy(c.gameObject);
         }
@@ -213,8 +213,8 @@ public class bonus : MonoBehaviour
                     BestScore_AR = score;
             if (BestScore_Arc)
                 sco.GetComponent<GUIText>().text = "" + score + "\nbest:" + BestScore_AR;
-            var PP_4 = (ParticleSystem)Instantiate(neonGreen, transform.position, transform.rotation);
-            var PP_5 = (ParticleSystem)Instantiate(GreenSparks, transform.position, transform.rotation);
+            Instantiate(neonGreen, transform.position, transform.rotation);
+            Instantiate(GreenSparks, transform.position, transform.rotation);
             AudioSource.PlayClipAtPoint(bon_1, transform.position);
             Destroy(c.gameObject);
         }
@@ -230,8 +230,8 @@ public class bonus : MonoBehaviour
                     BestScore_AR = score;
             if (BestScore_Arc)
                 sco.GetComponent<GUIText>().text = "" + score + "\nbest:" + BestScore_AR;
-            var PP_6 = (ParticleSystem)Instantiate(neonYellow, transform.position, transform.rotation);
-            var PP_7 = (ParticleSystem)Instantiate(YellowSparks, transform.position, transform.rotation);
+            Instantiate(neonYellow, transform.position, transform.rotation);
+            Instantiate(YellowSparks, transform.position, transform.rotation);
             AudioSource.PlayClipAtPoint(bon_1, transform.position);
             Destroy(c.gameObject);
         }
@@ -247,8 +247,8 @@ public class bonus : MonoBehaviour
                     BestScore_AR = score;
             if (BestScore_Arc)
                 sco.GetComponent<GUIText>().text = "" + score + "\nbest:" + BestScore_AR;
-            var PP_8 = (ParticleSystem)Instantiate(neonblue, transform.position, transform.rotation);
-            var PP_9 = (ParticleSystem)Instantiate(BlueSparks, transform.position, transform.rotation);
+            Instantiate(neonblue, transform.position, transform.rotation);
+            Instantiate(BlueSparks, transform.position, transform.rotation);
             AudioSource.PlayClipAtPoint(bon_1, transform.position);
             Destroy(c.gameObject);
         }
@@ -264,8 +264,8 @@ public class bonus : MonoBehaviour
                     BestScore_AR = score;
             if (BestScore_Arc)
                 sco.GetComponent<GUIText>().text = "" + score + "\nbest:" + BestScore_AR;
-            var PP_10 = (ParticleSystem)Instantiate(neonOrange, transform.position, transform.rotation);
-            var PP_11 = (ParticleSystem)Instantiate(OrangeSparks, transform.position, transform.rotation);
+            Instantiate(neonOrange, transform.position, transform.rotation);
+            Instantiate(OrangeSparks, transform.position, transform.rotation);
             AudioSource.PlayClipAtPoint(bon_1, transform.position);
             Destroy(c.gameObject);
         }
@@ -281,8 +281,8 @@ public class bonus : MonoBehaviour
                     BestScore_AR = score;
             if (BestScore_Arc)
                 sco.GetComponent<GUIText>().text = "" + score + "\nbest:" + BestScore_AR;
-            var PP_12 = (ParticleSystem)Instantiate(neonPurple, transform.position, transform.rotation);
-            var PP_13 = (ParticleSystem)Instantiate(PurpleSparks, transform.position, transform.rotation);
+            Instantiate(neonPurple, transform.position, transform.rotation);
+            Instantiate(PurpleSparks, transform.position, transform.rotation);
             AudioSource.PlayClipAtPoint(bon_1, transform.position);
             Destroy(c.gameObject);
         }
@@ -295,8 +295,8 @@ public class bonus : MonoBehaviour
             heart.GetComponent<GUIText>().text = hp.ToString();
             AudioSource.PlayClipAtPoint(bon_2, transform.position);
             Destroy(c.gameObject);
-            var PP_1P = (ParticleSystem)Instantiate(AntiNeon, transform.position, transform.rotation);
-            var PP_11P = (ParticleSystem)Instantiate(ANSparks, transform.position, transform.rotation);
+            Instantiate(AntiNeon, transform.position, transform.rotation);
+            Instantiate(ANSparks, transform.position, transform.rotation);
         }
 
         // -1 is SleepTimeout.NeverSleep, which keeps the screen on. It is set again on every
