@@ -299,9 +299,8 @@ public class bonus : MonoBehaviour
             Instantiate(ANSparks, transform.position, transform.rotation);
         }
 
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen on. It is set again on every
-        // trigger.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen on. It is set again on every trigger.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // A reload happens only when arc_2 is set; otherwise hp can keep going below zero here.
         if (hp <= 0)

@@ -30,6 +30,11 @@ namespace UnityEngine
         public static int width, height, sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Application
     {
         public static string loadedLevelName, levelToLoad;
