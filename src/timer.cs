@@ -12,7 +12,7 @@ public class timer : MonoBehaviour
     {
         // The bar width is half the screen width scaled by time / maxTime, and at most half the
         // screen. On a 1080-pixel-wide screen with time 50 and maxTime 100, the width is 270.
-        tim = (((Screen.width / 2)) * time) / maxTime;
+        tim = Screen.width / 2 * time / maxTime;
         tim = Mathf.Clamp(tim, -1f, Screen.width / 2);
 
         if (time > 0)
